@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// Flies forward until within 25 units of blackCam, then faces it, breathes fire after 0.5 s and
+/// returns to idle after 5 s.
+/// </summary>
+public class MenuDragonAI : MonoBehaviour {
+	public float moveSpeed;
+	public GameObject blackCam;
+	public GameObject firePoint;
+	bool isChangeAnim;
+	// Use this for initialization
+	void Start () {
+	isChangeAnim=false;
+	blackCam.SetActive(true);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		float distance=Vector3.Distance(transform.position,blackCam.transform.position);
+		if(distance>25)
+		{
+		transform.Translate(Vector3.forward*Time.deltaTime*moveSpeed);
+		}
+		else if(distance<=25 && !isChangeAnim)
+		{
+			transform.LookAt(blackCam.transform.position);
+			// These Invokes are queued on every frame in range until DeleteMySelf sets
+			// isChangeAnim, so about 5 seconds of calls pile up and keep firing afterwards.
+			Invoke ("FireStart",0.5f);
+			Invoke ("DeleteMySelf",5f);
+			animation.CrossFade("breath fire");
+		}
+		
+	
+		
+		
+		
+	}
+	void DeleteMySelf()
+	{
+	   isChangeAnim=true;
+		firePoint.SetActive(false);
+		animation.CrossFade("idle");
+	}
+void FireStart()
+{
+		firePoint.SetActive(true);
+}
+}
