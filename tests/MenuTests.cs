@@ -12,21 +12,15 @@ public class MenuTests {
 	/// </summary>
 	static string Open (params string[] prefs) {
 		File.WriteAllLines("PlayerPrefs.txt", prefs);
-		return Reopen();
-	}
-	static string Reopen () {
-		StringWriter output=new StringWriter();
-		Console.SetOut(output);
-		Menu.Build();
-		return output.ToString();
+		return Capture(Menu.Build);
 	}
 	static string Run (params string[] lines) {
+		return Capture(() => Array.ForEach(lines, Menu.Enter));
+	}
+	static string Capture (Action action) {
 		StringWriter output=new StringWriter();
 		Console.SetOut(output);
-		foreach(string line in lines)
-		{
-			Menu.Enter(line);
-		}
+		action();
 		return output.ToString();
 	}
 	static bool Shown (string name) {
@@ -90,7 +84,7 @@ public class MenuTests {
 		Assert.Equal("False", PlayerPrefs.GetString("SoundValue", ""));
 		Assert.Equal(0, AudioListener.volume);
 		Assert.False(Shown("btnSoundOn"));
-		Reopen();
+		Menu.Build();
 		Assert.Equal(0, AudioListener.volume);
 		Run("btnSoundOFF");
 		Assert.Equal("True", PlayerPrefs.GetString("SoundValue", ""));
