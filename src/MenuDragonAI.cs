@@ -25,8 +25,8 @@ public class MenuDragonAI : MonoBehaviour {
 		else if(distance<=25 && !isChangeAnim)
 		{
 			transform.LookAt(blackCam.transform.position);
-			// These Invokes are queued on every frame in range until DeleteMySelf sets
-			// isChangeAnim, so about 5 seconds of calls pile up and keep firing afterwards.
+			// Set here so that these Invokes are queued once, not on every frame in range.
+			isChangeAnim=true;
 			Invoke ("FireStart",0.5f);
 			Invoke ("DeleteMySelf",5f);
 			animation.CrossFade("breath fire");

@@ -174,7 +174,9 @@ public class MenuTests {
 		Assert.False(Shown("firePoint3"));
 		Run("wait 0.5");
 		Assert.True(Shown("firePoint3"));
-		Assert.Contains("animation: menuDragon3 plays idle", Run("wait 10"));
+		Assert.Contains("animation: menuDragon3 plays idle", Run("wait 4.5"));
+		Assert.False(Shown("firePoint3"));
+		Run("wait 5");
 		Assert.False(Shown("firePoint3"));
 		Assert.Equal(stopped, dragon.transform.position);
 	}
