@@ -11,10 +11,10 @@ public class DragonChanger : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		changeIndex=0;
-		// Both timers repeat every 6 seconds; BBBB fires one second before each change step,
+		// Both timers repeat every 6 seconds; ShowBlackSp fires one second before each change step,
 		// starting at 4 seconds.
 		InvokeRepeating("DragonChangerMethod",5,6f);
-		InvokeRepeating("BBBB",4f,6f);
+		InvokeRepeating("ShowBlackSp",4f,6f);
 	}
 	
 	// Update is called once per frame
@@ -38,8 +38,8 @@ public class DragonChanger : MonoBehaviour {
 			Destroy (menuDragon2);
 			warror1.SetActive(true);
 			warrior2.SetActive(true);
-			// From step 2 on, BBBB stops re-activating blackSp.
-			CancelInvoke("BBBB");
+			// From step 2 on, ShowBlackSp stops re-activating blackSp.
+			CancelInvoke("ShowBlackSp");
 			menuDragon3.SetActive(true);
 		}
 		else if(changeIndex==3)
@@ -50,7 +50,7 @@ public class DragonChanger : MonoBehaviour {
 		}
 		
 	}
-	void BBBB()
+	void ShowBlackSp()
 	{
 		blackSp.SetActive(true);
 	}
