@@ -28,7 +28,7 @@ public class MenuDragonAI : MonoBehaviour {
 			// Set here so that these Invokes are queued once, not on every frame in range.
 			isChangeAnim=true;
 			Invoke ("FireStart",0.5f);
-			Invoke ("DeleteMySelf",5f);
+			Invoke ("FireStop",5f);
 			animation.CrossFade("breath fire");
 		}
 		
@@ -37,7 +37,7 @@ public class MenuDragonAI : MonoBehaviour {
 		
 		
 	}
-	void DeleteMySelf()
+	void FireStop()
 	{
 	   isChangeAnim=true;
 		firePoint.SetActive(false);
